@@ -53,9 +53,9 @@ public class EnemyAi : MonoBehaviour
             HealthEnemy = 250;
         }
 
-        else if (GlobalData.NumberRound >= 3 && (HealthEnemy >= 400))
+        else if (GlobalData.NumberRound >= 3 && (HealthEnemy >= HealthTitle.maxValue))
         {
-            HealthEnemy = 400;
+            HealthEnemy = HealthTitle.maxValue;
         }
 
         // The frost slow lasts until this timer runs out.
