@@ -18,10 +18,10 @@ public class CreateTower : MonoBehaviour
             switch (GlobalData.TargetTower)
             {
                 case 1:
-                  if(GlobalData.Money>=30)
+                  if(GlobalData.Money>=30 && !Tower[0].activeInHierarchy)
                     {
                         // Exactly one tower is active per spot. Choosing another swaps the tower
-                        // and charges the full price again.
+                        // and charges the full price again; the same one again costs nothing.
                         Tower[0].SetActive(true);
                         Tower[1].SetActive(false);
                         Tower[2].SetActive(false);
@@ -29,7 +29,7 @@ public class CreateTower : MonoBehaviour
                     }
                     break;
                 case 2:
-                   if(GlobalData.Money>=40)
+                   if(GlobalData.Money>=40 && !Tower[1].activeInHierarchy)
                     {
                         Tower[1].SetActive(true);
                         Tower[2].SetActive(false);
@@ -38,7 +38,7 @@ public class CreateTower : MonoBehaviour
                     }
                     break;
                 case 3:
-                   if(GlobalData.Money>=50)
+                   if(GlobalData.Money>=50 && !Tower[2].activeInHierarchy)
                     {
                         Tower[2].SetActive(true);
                         Tower[0].SetActive(false);

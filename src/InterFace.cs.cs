@@ -54,7 +54,7 @@ public class InterFace : MonoBehaviour
         // starts with 200 money.
         if (GlobalData.MyHealth <= 0)
         {
-            GlobalData.MyHealth += 100;
+            GlobalData.MyHealth = 100;
             GlobalData.Money = 200;
         }
         // The highlight shows the selected tower. Values 0 and 4 clear all highlights.
@@ -107,7 +107,9 @@ public class InterFace : MonoBehaviour
     }
     public void ResetButton()
     {
-        // Reloading the scene does not reset the static GlobalData fields.
+        // Reloading the scene does not reset the static GlobalData fields, so the round count starts
+        // again here.
+        GlobalData.NumberRound = 0;
         Application.LoadLevel(Application.loadedLevel);
     }
     public void MainMenu()

@@ -19,6 +19,10 @@ public class BuildingAndRoundTests : GameTest
         Assert.Equal(170, GlobalData.Money);
         Assert.True(spot.Tower[0].activeInHierarchy);
 
+        // The same tower again costs nothing.
+        Click();
+        Assert.Equal(170, GlobalData.Money);
+
         Find<InterFace>().Tower3();
         Click();
         Assert.Equal(120, GlobalData.Money);

@@ -88,11 +88,13 @@ public class InterFaceTests : GameTest
     public void ResetReloadsTheSceneAndMainMenuLoadsTheMenu()
     {
         var ui = Find<InterFace>();
+        GlobalData.NumberRound = 4;
         ui.ResetButton();
         Host.Run(1);
         Assert.True(ui == null);
         Assert.Equal(1, Application.loadedLevel);
-        Assert.NotNull(Find<InterFace>());
+        Assert.Equal("Round: 0", Find<EnemySpawner>().RoundTitle.text);
+        Assert.False(Find<InterFace>().Windows[0].activeInHierarchy);
 
         Find<InterFace>().MainMenu();
         Host.Run(1);
