@@ -31,7 +31,7 @@ public class Bullet : MonoBehaviour
         // gap of 2 gives a step of 0.4.
         if (distance <= 3f)
         {
-            transform.Translate(new Vector2((Enemy.transform.position.x - transform.position.x) * 0.2f, (Enemy.gameObject.transform.position.y - transform.position.y) * 0.2f));
+            transform.Translate(new Vector2((Enemy.transform.position.x - transform.position.x) * 0.2f, (Enemy.transform.position.y - transform.position.y) * 0.2f));
         }
 
 

@@ -18,7 +18,7 @@ public class EnemyAi : MonoBehaviour
             TimerFrost = 0;
         }
         // Every enemy is removed after 70 seconds even if it is still on the path.
-        Destroy(Enemy.gameObject, 70f);
+        Destroy(Enemy, 70f);
         // Base health depends on the round: 250 before round 3 and 400 from round 3 onward. The
         // slider maximum is kept equal to it.
         if (GlobalData.NumberRound < 3)
@@ -76,7 +76,7 @@ public class EnemyAi : MonoBehaviour
         if (HealthEnemy <= 0)
         {
             GlobalData.Money += 5;
-            Destroy(Enemy.gameObject);
+            Destroy(Enemy);
         }
 
     }
@@ -584,7 +584,7 @@ public class EnemyAi : MonoBehaviour
         if (other.tag == "CreateZone")
         {
             GlobalData.MyHealth -= 10;
-            Destroy(Enemy.gameObject);
+            Destroy(Enemy);
         }
 
 

@@ -16,7 +16,6 @@ public class EnemySpawner : MonoBehaviour
     void Start()
     {
 
-        ;
     }
 
     // Update is called once per frame
